@@ -1,0 +1,80 @@
+using UnityEngine;
+
+/// <summary>
+/// Handles hits on a pooled car through its animatedcar. The box is disabled on every hit so the
+/// same car cannot be hit twice; Disable restores it later.
+/// </summary>
+public class Destroyer : MonoBehaviour {
+	public GameObject target;
+	float playerz;
+	float targetz;
+	animatedcar animatcar;
+	public GameObject fire;
+	BoxCollider box;
+	public GameObject blastarea, shadow;
+	
+	void Awake () {
+		box = GetComponent<BoxCollider>();
+		animatcar = target.GetComponent<animatedcar> ();
+	}
+	
+	void OnTriggerEnter(Collider other){
+	
+		// Tags are compared as exact strings, so they must match the tags set on the projectiles.
+		if (other.gameObject.tag == "ThrowMisssle") {
+			shadow.SetActive(false);
+			box.enabled = false;
+			other.gameObject.SetActive(false);
+			animatcar.stoppy();
+			fire.SetActive(true);
+			Invoke("Disable", 5f);
+		}
+		
+		else if (other.gameObject.tag == "ThrowMissile2") {
+			shadow.SetActive(false);
+			blastarea.SetActive(true);
+			box.enabled = false;
+			other.gameObject.SetActive(false);
+			animatcar.stoppy();
+			fire.SetActive(true);
+			Invoke("Disable", 5f);
+		}
+		
+		else if (other.gameObject.tag == "Blastarea") {
+			shadow.SetActive(false);
+			box.enabled = false;
+			animatcar.stoppyy();
+			fire.SetActive(true);
+			Invoke("Disable", 5f);
+		}
+		
+	}
+	void OnTriggerExit(Collider other){
+		if (other.gameObject.tag == "Destroyer") {
+			Disable();
+		}
+	}
+	
+	void OnTriggerStay(Collider other){
+		if (other.gameObject.tag == "Enemy" || other.gameObject.tag == "EnemyBike" || other.gameObject.tag == "EnemyMark") {
+			animatcar.stop();
+		targetz = transform.position.z;
+		playerz = other.gameObject.transform.position.z;
+		
+		// Only the car that is ahead along z slows down.
+		if (targetz > playerz) {
+			animatcar.speeddown();
+		}
+	}
+	}
+	/// <summary>
+	/// Shadow and box are restored before the target is hidden so the next activation starts
+	/// usable.
+	/// </summary>
+	void Disable() {
+		shadow.SetActive(true);
+		box.enabled = true;
+		target.SetActive(false);
+		fire.SetActive(false);
+	}
+}
