@@ -165,8 +165,8 @@ public static class Host {
 		image.AddComponent<NItroimagecontrol>().particle = Make("Particle", image, active: false);
 
 		ride.cam = Follow("Main Camera", "MainCamera", rider, new Vector3(0, 8, -20)).AddComponent<Animator>();
-		Follow("Background", "Background", rider, new Vector3(0.2f, 0, 500));
-		Box(Follow("Destroyer", "Destroyer", rider, new Vector3(0.2f, 0, -60)), 40, 40, 10);
+		Follow("Background", "Background", rider, new Vector3(0, 0, 500));
+		Box(Follow("Destroyer", "Destroyer", rider, new Vector3(0, 0, -60)), 40, 40, 10);
 		Box(Follow("Check", "Check", rider, new Vector3(0, 0, 40)), 20, 10, 10).AddComponent<Detection>();
 		ride.mark = Box(Follow("MARK", "MARK", rider, new Vector3(0, 0, 0)), 3, 3, 800, 0.5f);
 		Make("Shadow").AddComponent<ShadowFollow>().player = rider;

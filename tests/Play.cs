@@ -38,6 +38,13 @@ public abstract class Play {
 		return output.ToString().Substring(start);
 	}
 
+	protected bool Until(Func<bool> done, int frames) {
+		for (int i = 0; i < frames && !done(); i++) {
+			Run("frames 1");
+		}
+		return done();
+	}
+
 	protected static GameObject Find(string name) {
 		return Engine.objects.First(g => g.name == name);
 	}
