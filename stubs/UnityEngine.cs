@@ -378,9 +378,10 @@ namespace UnityEngine {
 		}
 
 		static void send(MonoBehaviour b, string name, Collider other = null) {
-			if (!methods.TryGetValue((b.GetType(), name + (other == null ? "" : "!")), out MethodInfo m)) {
+			var key = (b.GetType(), name);
+			if (!methods.TryGetValue(key, out MethodInfo m)) {
 				m = b.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, other == null ? System.Type.EmptyTypes : new[] { typeof(Collider) }, null);
-				methods[(b.GetType(), name + (other == null ? "" : "!"))] = m;
+				methods[key] = m;
 			}
 			try {
 				m?.Invoke(b, other == null ? null : new object[] { other });
