@@ -7,6 +7,8 @@ using System.Text;
 /// </summary>
 public class DESEncryption
 {
+	private static readonly UTF8Encoding strict = new UTF8Encoding(false, true);
+	
 	public string Encrypt(string value, string password)
 	{
 		using (DES des = Create(password))
@@ -24,7 +26,7 @@ public class DESEncryption
 			using (DES des = Create(password))
 			{
 				byte[] data = Convert.FromBase64String(text);
-				decrypted = Encoding.UTF8.GetString(des.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
+				decrypted = strict.GetString(des.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
 				return true;
 			}
 		}
@@ -33,6 +35,10 @@ public class DESEncryption
 			return false;
 		}
 		catch (CryptographicException)
+		{
+			return false;
+		}
+		catch (DecoderFallbackException)
 		{
 			return false;
 		}

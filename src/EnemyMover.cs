@@ -161,9 +161,8 @@ public class EnemyMover : MonoBehaviour {
 	void Update () {
 		if(shadow.activeSelf)
 		{
-		// Clamp(5, 3, 4) is always 4. While the shadow is active, speedup and speeddown last only
-		// until this frame.
-		speed = Mathf.Clamp (5, 3, 4);
+		// While the shadow is active, speedup and speeddown keep the speed between 3 and 5.
+		speed = Mathf.Clamp (speed, 3, 5);
 		}
 		// Steps per frame and is scaled by timeScale, so timeScale 0 freezes the bike.
 		transform.position = new Vector3(transform.position.x + vspeed * Time.timeScale, transform.position.y, transform.position.z + speed * Time.timeScale);

@@ -30,11 +30,13 @@ public static class SecurePlayerPrefs
             DESEncryption des = new DESEncryption();
             string prefDataStr = PlayerPrefs.GetString(keyMD5);
             string decrypted;
-            des.TryDecrypt(prefDataStr, password, out decrypted);
-            return decrypted;
+            if (des.TryDecrypt(prefDataStr, password, out decrypted))
+            {
+                return decrypted;
+            }
         }
-        // A missing key yields an empty string. The overload with defaultValue tells absence
-        // apart.
+        // A missing key or a failed decryption yields an empty string. The overload with
+        // defaultValue tells absence apart.
         return string.Empty;
     }
     

@@ -63,9 +63,12 @@ public class GameTests : Play {
 		Load(1);
 		GameObject far = Place("Bike(Clone)", 10, -2.9459f, 300);
 		GameObject near = Place("Bike(Clone)", 0, -2.9459f, 40);
+		GameObject ahead = Place("Bike(Clone)", -10, -2.9459f, 302);
+		GameObject behind = Place("Bike(Clone)", -10, -2.9459f, 300);
 		float z = far.transform.position.z;
 		string crash = Run("frames 30");
 		Assert.Equal(z + 120, far.transform.position.z, 1);
+		Assert.True(behind.transform.position.z - ahead.transform.position.z > 10);
 		Assert.Contains("BikeRider: sound bat", crash);
 		Assert.Contains("BikeRider: animation dead", crash);
 		Assert.True(Child(near, "RiderShadow").activeSelf);

@@ -25,6 +25,7 @@ public class SecurePlayerPrefsTests {
 	public void WrongPasswordOrTextGivesNoValue() {
 		SecurePlayerPrefs.SetString("name", "rider one", "secret");
 		Assert.Equal("", SecurePlayerPrefs.GetString("name", "wrong"));
+		Assert.Equal("", SecurePlayerPrefs.GetString("name", "wrong55"));
 		Assert.False(new DESEncryption().TryDecrypt("not base64!", "secret", out string value));
 		Assert.Equal("", value);
 	}
