@@ -161,7 +161,7 @@ public class EnemyMover : MonoBehaviour {
 	void Update () {
 		if(shadow.activeSelf)
 		{
-		// While the shadow is active, speedup and speeddown keep the speed between 3 and 5.
+		// While the shadow is active, what speedup and speeddown give stays between 3 and 5.
 		speed = Mathf.Clamp (speed, 3, 5);
 		}
 		// Steps per frame and is scaled by timeScale, so timeScale 0 freezes the bike.
