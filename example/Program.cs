@@ -66,7 +66,7 @@ public static class Host {
 	static void show() {
 		BikeandPlayerControl ride = Engine.objects.Select(g => g.GetComponent<BikeandPlayerControl>()).FirstOrDefault(c => c != null);
 		if (ride != null) {
-			Console.WriteLine("score " + BikeandPlayerControl.score + ", kills " + BikeandPlayerControl.dd);
+			Console.WriteLine("score " + BikeandPlayerControl.score + ", kills " + BikeandPlayerControl.kills);
 			Console.WriteLine("rider at " + ride.transform.position);
 			Console.WriteLine("fire button " + (buttons["fire"].shown.activeInHierarchy ? "showing" : "hidden"));
 		}

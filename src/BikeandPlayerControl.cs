@@ -2,11 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// The rider: rides ahead, steers inside the road, takes pickups and crashes into trucks and cars.
-/// score and dd (kills) are static so GameOver and the enemies read them.
+/// score and kills are static so GameOver and the enemies read them.
 /// </summary>
 public class BikeandPlayerControl : MonoBehaviour 
 {
-	public static int score, dd;
+	public static int score, kills;
 	public PlayerControl playercontrol;
 	public ProgressBar progressbar;
 	public ThrowArea throwarea;
@@ -17,7 +17,7 @@ public class BikeandPlayerControl : MonoBehaviour
 	void Awake()
 	{
 		score = 0;
-		dd = 0;
+		kills = 0;
 		startz = transform.position.z;
 	}
 	
@@ -92,12 +92,12 @@ public class BikeandPlayerControl : MonoBehaviour
 		gameover.SetActive(true);
 	}
 	
-	public void fault()
+	public void countkill()
 	{
-		dd++;
+		kills++;
 	}
 	
-	public void shaky()
+	public void shake()
 	{
 		cam.SetTrigger("shake");
 	}

@@ -9,14 +9,14 @@ public class EnemyBike : MonoBehaviour {
 	Animator animator;
 	EnemyMover enemymover;
 	Collider collider;
-	BikeandPlayerControl controler;
+	BikeandPlayerControl controller;
 	AudioSource audio;
 	public AudioClip bataudio, swordclip, missileclip;
 	public GameObject blastarea;
 	
 	void Awake() {
 		audio = GetComponent<AudioSource>();
-		controler = GameObject.FindGameObjectWithTag("player").GetComponentInChildren<BikeandPlayerControl>();
+		controller = GameObject.FindGameObjectWithTag("player").GetComponentInChildren<BikeandPlayerControl>();
 		enemymover = bike.GetComponent<EnemyMover> ();
 		animator = GetComponent<Animator> ();
 		collider = GetComponent<Collider>();
@@ -55,7 +55,7 @@ public class EnemyBike : MonoBehaviour {
 		} else if (other.gameObject.tag == "ThrowWeapon") {
 		
 			audio.PlayOneShot(bataudio, 1.0f);
-			controler.fault ();
+			controller.countkill ();
 			animator.SetTrigger ("dead");
 			enemymover.shader ();
 			collider.enabled = false;
@@ -67,8 +67,8 @@ public class EnemyBike : MonoBehaviour {
 		
 			audio.PlayOneShot(missileclip, 1.0f);
 			enemymover.firing ();
-			controler.fault ();
-			controler.shaky ();
+			controller.countkill ();
+			controller.shake ();
 			animator.SetTrigger ("dead");
 			enemymover.shader ();
 			collider.enabled = false;
@@ -81,8 +81,8 @@ public class EnemyBike : MonoBehaviour {
 			blastarea.SetActive(true);
 			audio.PlayOneShot(missileclip, 1.0f);
 			enemymover.firing ();
-			controler.fault ();
-			controler.shaky ();
+			controller.countkill ();
+			controller.shake ();
 			animator.SetTrigger ("dead");
 			enemymover.shader ();
 			collider.enabled = false;
@@ -92,8 +92,8 @@ public class EnemyBike : MonoBehaviour {
 		} else if (other.gameObject.tag == "Blastarea") {
 			
 			enemymover.firing ();
-			controler.fault ();
-			controler.shaky ();
+			controller.countkill ();
+			controller.shake ();
 			animator.SetTrigger ("dead");
 			enemymover.shader ();
 			collider.enabled = false;
@@ -111,7 +111,7 @@ public class EnemyBike : MonoBehaviour {
 			
 		} else if (other.gameObject.tag == "Player") {
 			
-			// A crash with the player kills without calling fault and hides the bike after 2 s
+			// A crash with the player kills without calling countkill and hides the bike after 2 s
 			// instead of 4.
 			audio.PlayOneShot(bataudio, 1.0f);
 			animator.SetTrigger ("dead");

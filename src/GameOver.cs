@@ -4,18 +4,18 @@ using UnityEngine.UI;
 public class GameOver : MonoBehaviour {
 	
 	public Text score, death, highscore;
-	int totaldeaths;
+	int totalkills;
 	
 	void OnEnable() {
-		// Each enable adds this run's dd to the stored total, so this must run once per game over.
+		// Each enable adds this run's kills to the stored total, so this must run once per game over.
 		// A missing key reads 0.
-		totaldeaths = PlayerPrefs.GetInt("killing");
+		totalkills = PlayerPrefs.GetInt("killing");
 		
-		totaldeaths = totaldeaths + BikeandPlayerControl.dd;
+		totalkills = totalkills + BikeandPlayerControl.kills;
 		
 		score.text = "SCORE : " + BikeandPlayerControl.score;
 		
-		death.text = "KILLS : " + totaldeaths;
+		death.text = "KILLS : " + totalkills;
 
 		
 		// Strictly greater, so a tie keeps the stored high score.
@@ -28,7 +28,7 @@ public class GameOver : MonoBehaviour {
 			highscore.text = "HI SCORE : " + PlayerPrefs.GetInt("hiscore");
 		}
 		
-		PlayerPrefs.SetInt("killing", totaldeaths);
+		PlayerPrefs.SetInt("killing", totalkills);
 		PlayerPrefs.Save();
 		
 	}

@@ -16,9 +16,9 @@ public class GameTests : Play {
 	[Fact]
 	public void RiderRidesAndSteersInsideTheRoad() {
 		BikeandPlayerControl.score = 5;
-		BikeandPlayerControl.dd = 3;
+		BikeandPlayerControl.kills = 3;
 		Load(2);
-		Assert.Equal(0, BikeandPlayerControl.dd);
+		Assert.Equal(0, BikeandPlayerControl.kills);
 		Run("press RightArrow", "frames 59");
 		Assert.Equal(13, At("Rider").x);
 		Assert.Equal(360, At("Rider").z, 1);
@@ -73,7 +73,7 @@ public class GameTests : Play {
 		Assert.Contains("BikeRider: animation dead", crash);
 		Assert.True(Child(near, "RiderShadow").activeSelf);
 		Assert.True(Until(() => !near.activeSelf, 120));
-		Assert.Equal(0, BikeandPlayerControl.dd);
+		Assert.Equal(0, BikeandPlayerControl.kills);
 	}
 
 	[Fact]
@@ -170,7 +170,7 @@ public class GameTests : Play {
 		Assert.Equal("EnemyMark", Child(bike, "BikeRider").tag);
 		Assert.Contains("Body: animation Throw", Run("click fire"));
 		Assert.Contains("BikeRider: animation dead", Run("frames 40"));
-		Assert.Equal(1, BikeandPlayerControl.dd);
+		Assert.Equal(1, BikeandPlayerControl.kills);
 		Assert.False(Find("Weapon").activeSelf);
 		Assert.True(Until(() => !bike.activeSelf, 240));
 		Place("Truck(Clone)", 0, 0, 40);
