@@ -57,7 +57,7 @@ public class EnemyBike : MonoBehaviour {
 			audio.PlayOneShot(bataudio, 1.0f);
 			controller.countkill ();
 			animator.SetTrigger ("dead");
-			enemymover.shader ();
+			enemymover.die ();
 			collider.enabled = false;
 			// Hides the thrown object so it cannot hit another rider.
 			other.gameObject.SetActive(false);
@@ -70,7 +70,7 @@ public class EnemyBike : MonoBehaviour {
 			controller.countkill ();
 			controller.shake ();
 			animator.SetTrigger ("dead");
-			enemymover.shader ();
+			enemymover.die ();
 			collider.enabled = false;
 			other.gameObject.SetActive(false);
 			Invoke ("Disable", 4.0f);
@@ -84,7 +84,7 @@ public class EnemyBike : MonoBehaviour {
 			controller.countkill ();
 			controller.shake ();
 			animator.SetTrigger ("dead");
-			enemymover.shader ();
+			enemymover.die ();
 			collider.enabled = false;
 			other.gameObject.SetActive(false);
 			Invoke ("Disable", 4.0f);
@@ -95,7 +95,7 @@ public class EnemyBike : MonoBehaviour {
 			controller.countkill ();
 			controller.shake ();
 			animator.SetTrigger ("dead");
-			enemymover.shader ();
+			enemymover.die ();
 			collider.enabled = false;
 			Invoke ("Disable", 4.0f);
 			
@@ -115,7 +115,7 @@ public class EnemyBike : MonoBehaviour {
 			// instead of 4.
 			audio.PlayOneShot(bataudio, 1.0f);
 			animator.SetTrigger ("dead");
-			enemymover.shader ();
+			enemymover.die ();
 			collider.enabled = false;
 			Invoke ("Disable", 2.0f);
 			

@@ -8,11 +8,11 @@ public class EnemyMover : MonoBehaviour {
 	float speed;
 	float vspeed;
 	Animator animator;
-	float k;
-	float x;
-	int y;
+	float turn;
+	float swerved;
+	int spawnscore;
 	float posx;
-	float z;
+	float swerveroll;
 	public GameObject[] Parts;
 	public Texture red, green, blue, yellow;
 	int rand;
@@ -50,8 +50,8 @@ public class EnemyMover : MonoBehaviour {
 			break;
 		}
 		
-		// Rolled once per spawn. Only z > 5 (about half) lets this bike swerve.
-		z = Random.Range(0f, 10f);
+		// Rolled once per spawn. Only swerveroll > 5 (about half) lets this bike swerve.
+		swerveroll = Random.Range(0f, 10f);
 		
 		fire.SetActive(false);
 		shadow.SetActive(true);
@@ -61,8 +61,8 @@ public class EnemyMover : MonoBehaviour {
 		restart();
 		vspeed = 0;
 		// Score snapshot at spawn. Swerving is allowed only above 2000.
-		y = BikeandPlayerControl.score;
-		x = 0;
+		spawnscore = BikeandPlayerControl.score;
+		swerved = 0;
 		posx = gameObject.transform.position.x;
 		
 	}
@@ -89,19 +89,19 @@ public class EnemyMover : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other) {
 		
-		// Setting x to 1 limits the swerve to once per spawn.
-		if ((y > 2000) && other.gameObject.tag == "Player" && x == 0 && z > 5) {
+		// Setting swerved to 1 limits the swerve to once per spawn.
+		if ((spawnscore > 2000) && other.gameObject.tag == "Player" && swerved == 0 && swerveroll > 5) {
 			
-			x = 1;
-			// From an outer lane (x = ±10) the bike always swerves inward. Otherwise k > 1 needs a
+			swerved = 1;
+			// From an outer lane (x = ±10) the bike always swerves inward. Otherwise turn > 1 needs a
 			// roll of 1.5 or more, so about 35% go right.
 			if (posx == -10) {
 				right();
 			} else if (posx == 10) {
 				left();
 			} else {
-				k = Mathf.RoundToInt(Random.Range(-5f, 5f));
-				if (k > 1) {
+				turn = Mathf.RoundToInt(Random.Range(-5f, 5f));
+				if (turn > 1) {
 					right();
 				} else {
 					left();
@@ -138,7 +138,7 @@ public class EnemyMover : MonoBehaviour {
 	/// <summary>
 	/// On death the bike shadow widens 3 → 7 → 11 in 0.1 s steps, and motion stops after 0.5 s.
 	/// </summary>
-	public void shader() {
+	public void die() {
 		
 		findy.boxfalse();
 		shadow.SetActive(false);
@@ -182,7 +182,7 @@ public class EnemyMover : MonoBehaviour {
 	void OnDisable() {
 		// Resets the animator only if it may have left idle, which happens after a death or a
 		// swerve.
-		if (bikeshadow.activeSelf || x == 1) {
+		if (bikeshadow.activeSelf || swerved == 1) {
 			animator.SetTrigger("reset");
 		}
 	}
