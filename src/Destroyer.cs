@@ -6,16 +6,16 @@ using UnityEngine;
 /// </summary>
 public class Destroyer : MonoBehaviour {
 	public GameObject target;
-	float playerz;
+	float otherz;
 	float targetz;
-	animatedcar animatcar;
+	animatedcar car;
 	public GameObject fire;
 	BoxCollider box;
 	public GameObject blastarea, shadow;
 	
 	void Awake () {
 		box = GetComponent<BoxCollider>();
-		animatcar = target.GetComponent<animatedcar> ();
+		car = target.GetComponent<animatedcar> ();
 	}
 	
 	void OnTriggerEnter(Collider other){
@@ -25,7 +25,7 @@ public class Destroyer : MonoBehaviour {
 			shadow.SetActive(false);
 			box.enabled = false;
 			other.gameObject.SetActive(false);
-			animatcar.stoppy();
+			car.explode();
 			fire.SetActive(true);
 			Invoke("Disable", 5f);
 		}
@@ -35,7 +35,7 @@ public class Destroyer : MonoBehaviour {
 			blastarea.SetActive(true);
 			box.enabled = false;
 			other.gameObject.SetActive(false);
-			animatcar.stoppy();
+			car.explode();
 			fire.SetActive(true);
 			Invoke("Disable", 5f);
 		}
@@ -43,7 +43,7 @@ public class Destroyer : MonoBehaviour {
 		else if (other.gameObject.tag == "Blastarea") {
 			shadow.SetActive(false);
 			box.enabled = false;
-			animatcar.stoppyy();
+			car.explodesilently();
 			fire.SetActive(true);
 			Invoke("Disable", 5f);
 		}
@@ -57,13 +57,13 @@ public class Destroyer : MonoBehaviour {
 	
 	void OnTriggerStay(Collider other){
 		if (other.gameObject.tag == "Enemy" || other.gameObject.tag == "EnemyBike" || other.gameObject.tag == "EnemyMark") {
-			animatcar.stop();
+			car.stop();
 		targetz = transform.position.z;
-		playerz = other.gameObject.transform.position.z;
+		otherz = other.gameObject.transform.position.z;
 		
 		// Only the car that is ahead along z slows down.
-		if (targetz > playerz) {
-			animatcar.speeddown();
+		if (targetz > otherz) {
+			car.speeddown();
 		}
 	}
 	}

@@ -39,9 +39,9 @@ public class EnemyBike : MonoBehaviour {
 			enemymover.delay();
 			float targetz = gameObject.transform.position.z;
 			
-			float playerz = other.gameObject.transform.position.z;
+			float otherz = other.gameObject.transform.position.z;
 			
-			if (targetz > playerz) {
+			if (targetz > otherz) {
 				
 				enemymover.speeddown();
 				

@@ -3,7 +3,7 @@ using UnityEngine;
 public class TruckMoving : MonoBehaviour 
 {
 	private float speed;
-	float playerz;
+	float otherz;
 	float targetz;
 	public Animator anime;
 	public GameObject fire;
@@ -78,10 +78,10 @@ public class TruckMoving : MonoBehaviour
 		if(other.gameObject.tag == "Enemy" || other.gameObject.tag == "EnemyBike" || other.gameObject.tag == "EnemyMark")
 		{
 			targetz = gameObject.transform.position.z;
-			playerz = other.gameObject.transform.position.z;
+			otherz = other.gameObject.transform.position.z;
 			
 			// Slows only while this truck is ahead of the enemy inside its trigger.
-			if(targetz > playerz)
+			if(targetz > otherz)
 			{
 				speeddown();
 			}

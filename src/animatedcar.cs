@@ -12,14 +12,14 @@ public class animatedcar : MonoBehaviour
 		speed = 4;
 	}
 	
-	public void stoppy()
+	public void explode()
 	{
 		audio.PlayOneShot(blast,1);
 		anime.SetTrigger("blast");
 		speed = 0;
 	}
 	
-	public void stoppyy()
+	public void explodesilently()
 	{
 		anime.SetTrigger("blast");
 		speed = 0;
