@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Expand : MonoBehaviour {
 	
-	int r;
+	int grow;
 	/// <summary>
 	/// Pulses x/y scale between 0.7 and 1.5 at one unit per second. The reset to 0.5 makes each
 	/// enable start by growing.
@@ -10,15 +10,15 @@ public class Expand : MonoBehaviour {
 	void Update () {
 	
 		if (transform.localScale.x >= 1.5f) {
-			r = 0;
+			grow = 0;
 		} else if (transform.localScale.x <= 0.7f) {
-			r = 1;
+			grow = 1;
 		}
 		
-		if (r == 0) {
+		if (grow == 0) {
 			transform.localScale -= new Vector3(Time.deltaTime, Time.deltaTime, 0);
 		}
-		else if (r == 1) {
+		else if (grow == 1) {
 			transform.localScale += new Vector3(Time.deltaTime, Time.deltaTime, 0);
 		}
 		

@@ -11,7 +11,7 @@ public class PlayerControl : MonoBehaviour
 	public ControlBox controlbox;
 	
 	Animator animator;
-	private float x;
+	private float picked;
 	private int rand;
 	public GameObject[] Parts;
 	public Texture red,green,blue,yellow;
@@ -62,7 +62,7 @@ public class PlayerControl : MonoBehaviour
 		if(!PowerUp[0].activeSelf)
 		{
 					
-			if(x==0) Set();
+			if(picked==0) Set();
 			DisablePower();
 			PowerUp[0].SetActive(true);
 		}
@@ -72,7 +72,7 @@ public class PlayerControl : MonoBehaviour
 	{
 		if(!PowerUp[1].activeSelf)
 		{	
-			if(x==0) Set();
+			if(picked==0) Set();
 			DisablePower();
 			PowerUp[1].SetActive(true);
 		}
@@ -83,7 +83,7 @@ public class PlayerControl : MonoBehaviour
 		if(!PowerUp[2].activeSelf)
 		{
 						
-			if(x==0) Set();
+			if(picked==0) Set();
 			DisablePower();
 			PowerUp[2].SetActive(true);
 		}
@@ -94,7 +94,7 @@ public class PlayerControl : MonoBehaviour
 		if(!PowerUp[3].activeSelf)
 		{
 						
-			if(x==0) Set();
+			if(picked==0) Set();
 			DisablePower();
 			PowerUp[3].SetActive(true);
 		}
@@ -105,10 +105,10 @@ public class PlayerControl : MonoBehaviour
 		if(!PowerUp[4].activeSelf)
 		{
 			// Missiles are not held, so a raised pose is reset first.
-			if(x==1)
+			if(picked==1)
 			{
 				animator.SetTrigger("reset");
-				x=0;
+				picked=0;
 			}
 			DisablePower();
 			PowerUp[4].SetActive(true);
@@ -120,7 +120,7 @@ public class PlayerControl : MonoBehaviour
 		if(!PowerUp[5].activeSelf)
 		{	
 									
-			if(x==0) Set();
+			if(picked==0) Set();
 			DisablePower();
 			PowerUp[5].SetActive(true);
 		}
@@ -130,10 +130,10 @@ public class PlayerControl : MonoBehaviour
 	{	
 		if(!PowerUp[6].activeSelf)
 		{
-			if(x==1)
+			if(picked==1)
 			{
 				animator.SetTrigger("reset");
-				x=0;
+				picked=0;
 			}
 			DisablePower();
 			PowerUp[6].SetActive(true);
@@ -144,21 +144,21 @@ public class PlayerControl : MonoBehaviour
 	
 	
 	/// <summary>
-	/// x is 1 after Pick and 0 after Throw or reset. Melee picks only fire Pick when x is 0, so
+	/// picked is 1 after Pick and 0 after Throw or reset. Melee picks only fire Pick when picked is 0, so
 	/// swapping weapons does not replay it.
 	/// </summary>
 	void Set()
 	{	
 		animator.SetTrigger("Pick");
-		x = 1;
+		picked = 1;
 	}
 	
 	public void reset()
 	{
-		if(x==1)
+		if(picked==1)
 		{	
 			animator.SetTrigger("Throw");
-			x = 0;
+			picked = 0;
 		}
 	}
 	
@@ -245,11 +245,11 @@ public class PlayerControl : MonoBehaviour
 			{
 				PowerUp[i].SetActive(false);
 				
-				// Index 4 is a missile and never set x, so it skips Throw.
+				// Index 4 is a missile and never set picked, so it skips Throw.
 				if(i!=4)
 				{
 					animator.SetTrigger("Throw");
-					x=0;
+					picked=0;
 				}
 				
 			}

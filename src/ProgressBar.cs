@@ -8,7 +8,7 @@ public class ProgressBar : MonoBehaviour {
 	
 	public Vector2 pos = new Vector2(20, 40);
 	public Vector2 size = new Vector2(20, 60);
-	float i;
+	float held;
 	private float nitro = 0.002f;
 	/// <summary>
 	/// Kept in 0–1. Holding the mouse drains 0.002 per frame, so a full bar lasts 500 frames.
@@ -38,15 +38,15 @@ public class ProgressBar : MonoBehaviour {
 	
 	void Update() 
 	{
-	    barDisplay -= (nitro*i);
+	    barDisplay -= (nitro*held);
 		if (Input.GetMouseButton (0)) 
 		{
-			i = 1;
+			held = 1;
 			
 		}
 		else
 		{
-			i = 0;
+			held = 0;
 		}
 		
 		

@@ -5,8 +5,8 @@ public class ThrowArea : MonoBehaviour
 	public GameObject player, child;
 	public float smoothness;
 	Renderer rend;
-	private float z;
-	float k;
+	private float depth;
+	float stopped;
 	BoxCollider collider;
 	GameObject target;
 	float targetz;
@@ -26,7 +26,7 @@ public class ThrowArea : MonoBehaviour
 		collider.enabled = true;
 		this.transform.localScale = new Vector3(1,1,1);
 		rend.enabled = true;
-		k = 0;
+		stopped = 0;
 	}
 	
 	void OnTriggerEnter(Collider other)
@@ -37,7 +37,7 @@ public class ThrowArea : MonoBehaviour
 			// Disabling the collider locks onto the first enemy only. The EnemyMark tag still
 			// matches when the area re-arms.
 			collider.enabled = false;
-			k = 1;
+			stopped = 1;
 			rend.enabled = false;
 			other.gameObject.tag = "EnemyMark";
 			boxy.enab();
@@ -50,7 +50,7 @@ public class ThrowArea : MonoBehaviour
 		{
 			target = null;
 			collider.enabled = true;
-			k = 0;
+			stopped = 0;
 			rend.enabled = true;
 			this.transform.localScale = new Vector3(1,1,1);
 		}
@@ -59,14 +59,14 @@ public class ThrowArea : MonoBehaviour
 	public void reset()
 	{
 		// Stops growth and clears the target but leaves the mesh visible.
-		k = 1;
+		stopped = 1;
 		collider.enabled = false;
 		target = null;
 	}
 
 	void Update()
 	{
-		z = this.transform.localScale.z;
+		depth = this.transform.localScale.z;
 		
 		if(target != null)
 		{
@@ -80,8 +80,8 @@ public class ThrowArea : MonoBehaviour
 			}
 		}
 		
-		// k of 0 means growing. Depth increases by smoothness per second, up to 800.
-		if((z<800)&&(k==0))
+		// Grows while stopped is 0. Depth increases by smoothness per second, up to 800.
+		if((depth<800)&&(stopped==0))
 		this.transform.localScale = this.transform.localScale + new Vector3(0,0,Time.deltaTime*smoothness);
 	}
 	
