@@ -30,8 +30,8 @@ public class PowerUps : MonoBehaviour
 	public int PooledAmountMissile = 1;
 	
 	float posx;
-	float s1;
-	float s2;
+	float lastx;
+	float centrenext;
 	
 		
 	void Awake()
@@ -104,17 +104,17 @@ public class PowerUps : MonoBehaviour
 		if(!Power_Ups[rand].activeInHierarchy)
   		{
 			
-			float Posx = Random.Range(-13f,13f);
+			float powerx = Random.Range(-13f,13f);
 			
 			// Skips a spawn within 5 units sideways of the previous pick, so pickups do not stack
-			// in one column. s1 is updated even when the spawn is skipped.
-			if(!(s1>(Posx-5) && s1<(Posx+5)))
+			// in one column. lastx is updated even when the spawn is skipped.
+			if(!(lastx>(powerx-5) && lastx<(powerx+5)))
 			{
-				Power_Ups[rand].transform.position= new Vector3(Posx, -1, this.transform.position.z+Random.Range(1000f,1200f));
+				Power_Ups[rand].transform.position= new Vector3(powerx, -1, this.transform.position.z+Random.Range(1000f,1200f));
 			  	Power_Ups[rand].transform.rotation=this.transform.rotation;
 			    Power_Ups[rand].SetActive(true);
 			}
-			s1 = Posx;
+			lastx = powerx;
   		}
   				
 	}
@@ -130,9 +130,9 @@ public class PowerUps : MonoBehaviour
 	
 	void enemygen()
 	{
-		// s2 alternates calls. One call places trucks in both side lanes (x 10 and -10), and the
+		// centrenext alternates calls. One call places trucks in both side lanes (x 10 and -10), and the
 		// next places one in the centre.
-		if(s2==0)
+		if(centrenext==0)
 		{
 			
 			int rand = Mathf.RoundToInt(Random.Range(-0.5f, 3.5f));
@@ -186,7 +186,7 @@ public class PowerUps : MonoBehaviour
 				Debug.Log("not working 2");
 			}			
 			
-			s2 = 1;
+			centrenext = 1;
 			
 		}
 		else
@@ -215,7 +215,7 @@ public class PowerUps : MonoBehaviour
 			{
 				Debug.Log("not working 3");
 			}
-			s2 = 0;
+			centrenext = 0;
 			
 		}
 	}
@@ -225,13 +225,13 @@ public class PowerUps : MonoBehaviour
 	{
 		
 		// Rounding 0–2 makes lane 10 about twice as likely as 0 or -10 (about 50%, 25% and 25%).
-		int xx = Mathf.RoundToInt(Random.Range(0f, 2f));
+		int lane = Mathf.RoundToInt(Random.Range(0f, 2f));
 		
-		if(xx == 0)
+		if(lane == 0)
 		{
 			posx = 0;
 		}
-		else if(xx == 1)
+		else if(lane == 1)
 		{
 			posx = 10;
 		}
