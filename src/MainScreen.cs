@@ -14,7 +14,7 @@ public class MainScreen : MonoBehaviour {
 	private string descriptionParameter1;
 	private string pictureParameter1;
 	private string redirectParameter1 = "http://www.facebook.com";
-	private string linkParameter2;
+	private string scoreMessage;
 	
 	private const string FACEBOOK_APP_ID = "YOUR_FACEBOOK_APP_ID";
 	private const string FACEBOOK_URL = "http://www.facebook.com/dialog/feed";
@@ -42,11 +42,11 @@ public class MainScreen : MonoBehaviour {
 	}
 	void OnEnable() {
 		// Rebuilt on every enable so the message carries the latest saved high score.
-		linkParameter2 = "OMG ! I score " + PlayerPrefs.GetInt ("hiscore") +" in the #Moto Rash 3D  \nhttps://play.google.com/store/apps/details?id=com.velmerix.motorash";
+		scoreMessage = "OMG ! I score " + PlayerPrefs.GetInt ("hiscore") +" in the #Moto Rash 3D  \nhttps://play.google.com/store/apps/details?id=com.velmerix.motorash";
 	}
 	
 	
-	void audy() {
+	void playmusic() {
 		audio.Play();
 	}
 	
@@ -54,7 +54,7 @@ public class MainScreen : MonoBehaviour {
 		
 	audio.PlayOneShot(starty,1.0f);
 		// The AudioSource's own clip starts 10.435 s after the intro one-shot.
-		Invoke ("audy", 10.435f);
+		Invoke ("playmusic", 10.435f);
 	}
 	
 	public void Startbuttun()
@@ -65,7 +65,7 @@ public class MainScreen : MonoBehaviour {
 	
 	public void TwitterShare(){
 		// The same message is passed as both text and url.
-		ShareToTwitter( linkParameter2, linkParameter2);
+		ShareToTwitter( scoreMessage, scoreMessage);
 	}
 	
 	public static void ShareToTwitter(string text, string url){
@@ -82,7 +82,7 @@ public class MainScreen : MonoBehaviour {
 	
 	public void FBShare() {
 		// The score message goes in as the description.
-		ShareToFacebook(linkParameter1, nameParameter1, captionParameter1, linkParameter2, redirectParameter1);
+		ShareToFacebook(linkParameter1, nameParameter1, captionParameter1, scoreMessage, redirectParameter1);
 	}
 	
 	void ShareToFacebook(string linkParameter, string nameParameter, string captionParameter, string descriptionParameter, string redirectParameter)
