@@ -501,6 +501,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public const float PI = (float)System.Math.PI;
+		public const float Rad2Deg = 180 / PI;
 
 		public static int RoundToInt(float f) {
 			return (int)System.Math.Round(f);
