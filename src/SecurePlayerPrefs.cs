@@ -55,15 +55,14 @@ public static class SecurePlayerPrefs
     public static bool HasKey(string key)
     {
         string keyMD5 = GenerateMD5(key);
-        bool hasKey = PlayerPrefs.HasKey(keyMD5);
-        return hasKey;
+        return PlayerPrefs.HasKey(keyMD5);
     }
 	
 	private static string GenerateMD5(string text)
 	{
-	    MD5 md5 = System.Security.Cryptography.MD5.Create();
+	    MD5 md5 = MD5.Create();
 		
-	    byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(text);
+	    byte[] inputBytes = Encoding.UTF8.GetBytes(text);
 	    byte[] hash = md5.ComputeHash(inputBytes);
 
 		StringBuilder sb = new StringBuilder();
