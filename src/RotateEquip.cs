@@ -13,7 +13,7 @@ public class RotateEquip : MonoBehaviour
 	
 	void Rotate()
 	{		
-		transform.Rotate(0,(angle),0);
+		transform.Rotate(0,angle,0);
 	}
 	
 }

@@ -15,11 +15,11 @@ public class RotateTyre : MonoBehaviour
 	{
 		if(gameObject.tag=="Tyre2")
 		{
-			transform.Rotate((rotate),0,0);
+			transform.Rotate(rotate,0,0);
 		}
 		else
 		{
-			transform.Rotate(0,0,(rotate));
+			transform.Rotate(0,0,rotate);
 		}
 	}
 	
